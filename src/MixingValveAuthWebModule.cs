@@ -8,7 +8,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Bangle.Abp.TagHelperPlus;
 using Volo.Abp.AspNetCore.Mvc.Localization;
 using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap;
-using Volo.Abp.AspNetCore.Mvc.UI.Bundling;
 using Volo.Abp.AspNetCore.Mvc.UI.Theme.Shared;
 using Volo.Abp.Modularity;
 using Volo.Abp.AutoMapper;

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.MixingValveAuth;
+
+public class MixingValveAuthApplicationContractsModule : AbpModule
+{
+}
