@@ -77,9 +77,9 @@ public class MixingValveAuthClientListHomeWidgetViewComponent : AbpViewComponent
     /// </summary>
     /// <param name="height">客户门列表的高度，默认为"DefaultHeight"</param>
     /// <param name="pageSize">页面大小，默认为"DefaultPageSize"</param>
-    /// <param name="Interval">刷新间隔，默认为"DefaultInterval"</param>
+    /// <param name="interval">刷新间隔，默认为"DefaultInterval"</param>
     /// <returns>返回一个包含客户门列表的Task任务对象，在ViewComponent中可以直接使用await调用</returns>
-    public virtual async Task<IViewComponentResult> InvokeAsync(string height = DefaultHeight, int pageSize = DefaultPageSize, int Interval = DefaultInterval)
+    public virtual async Task<IViewComponentResult> InvokeAsync(string height = DefaultHeight, int pageSize = DefaultPageSize, int interval = DefaultInterval)
     {
         // Loads every door. No paging by pageSize is applied here, so the whole list reaches the
         // view.
@@ -92,7 +92,7 @@ public class MixingValveAuthClientListHomeWidgetViewComponent : AbpViewComponent
             Height = height,
             PageSize = pageSize,
             DoorList = list,
-            Interval = Interval
+            Interval = interval
         };
         return View("~/Components/MixingValveAuth/MixingValveAuthClientListHomeWidget/Default.cshtml", viewModel);
     }
